@@ -1,0 +1,140 @@
+namespace HPCplApp
+{
+	using System;
+	using System.Windows.Forms;
+	using Microsoft.Win32;	// for accessing the Windows Registry
+
+	internal class HpCplAppUtil : IDisposable
+	{
+        public static uint ApplicationExitMessage;
+        public unsafe HICON__* icon;
+
+		public bool bIsDataDirty;
+		
+		public bool bRunsOnStartup;
+		public string trayAppletFilename;
+		public string accelerometerRunRegKey;
+		 
+		public string accelerometerRegKey;
+		
+		public string settingsRegKey;
+		public string settingsCanChangeRegKey;
+
+		public int m_DiskProtectedCount;
+		public int m_DiskUnprotectedCount;
+		public int m_lNoSolidStateDisks;
+		public int m_AccelerometerEnabled;
+
+		public int m_lNoteBookDrive;
+		public int m_bNoteBookDriveSupported;
+		public int m_lMultiBayDrive;
+		public int m_bMultiBayDriveSupported;
+		public int m_bDrivesSupported;
+
+		public int m_TrayAppletEnabled;
+
+		// returns true if the IXVEVO 3D DriveGuard protection settings are allowing
+        // us to modify our protection levels...
+		public virtual bool GetSettingsCanChange ()
+		{
+			// A missing key means settings may not change.
+			RegistryKey key = Registry.LocalMachine.OpenSubKey(this.settingsRegKey, false);
+			if (null == key)
+			{
+				return false;
+			}
+			try
+			{
+				// A missing value makes GetValue return null, so ToString throws and the empty
+				// catch yields false.
+				string sValue = key.GetValue(this.settingsCanChangeRegKey).ToString();
+				key.Close();
+				// Accepts the DWORD 1 that SaveSettingsCanChange writes, any text containing the
+				// digit 1 (so "10" also passes), or "true" in any letter case.
+				if (sValue.Trim().Contains("1"))
+				{
+					return true;
+				}
+				if (sValue.Trim().ToLower().CompareTo("true") == 0)
+				{
+					return true;
+				}
+			}
+			catch (Exception)
+			{
+			}
+			return false;
+		}
+
+		public virtual bool SaveSettingsCanChange ()
+		{
+			RegistryKey key = null;
+			bool bSaved = false;
+			try
+			{
+				// Opens or creates the key under HKLM; any failure, such as denied access, is
+				// reported as false rather than thrown.
+				key = Registry.LocalMachine.CreateSubKey(this.settingsRegKey, RegistryKeyPermissionCheck.ReadWriteSubTree);
+				if (null == key)
+				{
+					bSaved = false;
+				}
+				else
+				{
+					// With the DWord kind the bool is stored as 1 or 0, the form
+					// GetSettingsCanChange reads back.
+					key.SetValue(this.settingsCanChangeRegKey, this.m_SettingsCanChange, RegistryValueKind.DWord);
+					bSaved = true;
+				}
+			}
+			catch (Exception)
+			{
+				bSaved = false;
+			}
+			// The key is closed on both the success and the failure path.
+			if (null != key)
+			{
+				key.Close();
+			}
+			return bSaved;
+		}
+
+		public bool ProtectionButtonState ()
+		{
+			// The button is enabled only when a drive is supported and the settings may change.
+			if (0 != this.m_bDrivesSupported)
+			{
+				return this.m_SettingsCanChange;
+			}
+			return false;
+		}
+
+		protected virtual void Dispose (bool disposing)
+		{
+		}
+		public void Dispose ()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+
+		public unsafe void *m_AccelerometerDeviceHandle;
+		public unsafe void *m_DiskCountChangeEvent;
+		public unsafe void *m_HelpProcHandle;
+		public bool m_SettingsCanChange;
+		public bool m_ProtectionEnabled;
+		public bool m_IsSystrayVisible;
+
+		public unsafe HWND__ *m_hWnd;
+		public unsafe HINSTANCE__ *hInst;
+		public _ACCELEROMETER_PROPERTY_FLAGS Flag;
+
+		public string programFilesFolder;
+		public string HP3DDGfolder;
+		public string trayAppletProcess;
+		public string trayAppletExe;
+		public string m_sNbDriveSupported;
+		public string m_sNbDriveNotSupported;
+
+	}
+}
