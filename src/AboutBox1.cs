@@ -48,6 +48,13 @@ namespace HpCplApp
 				throw;
 			}
 		}
+		/// <summary>
+		/// Shows the version that Form1 passes after the version text.
+		/// </summary>
+		private void MyInit(string sVersion)
+		{
+			this.labelLineText2.Text = this.labelLineText2.Text + " " + sVersion;
+		}
 		private void InitializeComponent()
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AboutBox));

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Data;
+using System.Diagnostics;
 using System.Windows.Forms;
 using System.Security.Permissions;
 using System.Runtime.InteropServices;
@@ -96,6 +97,19 @@ namespace HPCplApp
         private ImageList imageList1;
         private ImageList imageListDrives;
         private IContainer components;
+
+        //Run-time strings, filled from the resources by LocalizeControls
+        private string m_sProtectionEnabled;
+        private string m_sProtectionDisabled;
+        private string m_sAllDisksSSD;
+        private string m_sDisableButton;
+        private string m_sEnableButton;
+        private string m_sTrayVisible;
+        private string m_sTrayHidden;
+        private string m_sHideButton;
+        private string m_sShowButton;
+        private string m_sSaveChangesText;
+        private string m_sSaveChangesCaption;
 
         [DllImport("kernel32.dll", CharSet = CharSet.Unicode)]
         private static extern IntPtr GetModuleHandleW(string lpModuleName);
@@ -335,16 +349,16 @@ namespace HPCplApp
             Boolean bInSafeMode = false;
             m_bAllDisksSSD = false;
             // The drive list is updated only when the attach result is ATTACH. The status update
-            // below runs either way, using whatever the safe-mode and SSD flags hold.
+            // below runs either way, using whatever the protection state and SSD flag hold.
             if (DRIVER_ATTACH_STATE.ATTACH == utilityClass.AttachToDriver(HPDrvHndl, ref DiskInfo, ref bInSafeMode, ref m_bAllDisksSSD))
             {
-                UpdateDriveList(bInSafeMode, m_bAllDisksSSD);
+                UpdateDriveList(utilityClass.m_ProtectionEnabled, m_bAllDisksSSD);
             }
 
             utilityClass.GetRunsOnStartup();
             utilityClass.m_IsSystrayVisible = IsTrayAppRunning();
             //--
-            UpdateDisableEnableStatus(bInSafeMode, m_bAllDisksSSD);
+            UpdateDisableEnableStatus(utilityClass.m_ProtectionEnabled, m_bAllDisksSSD);
             // Remember initial state of various states
             m_DisableEnableButtonStartState = utilityClass.m_ProtectionEnabled;
             m_bIsDriveGuardEnabled = m_DisableEnableButtonStartState;
@@ -1776,6 +1790,130 @@ namespace HPCplApp
             }
 	        //--
 	    }
+
+        /// <summary>
+        /// SecurityButton_Click
+        /// </summary>
+        private void SecurityButton_Click(object sender, EventArgs e)
+        {
+            SecurityButton.BackgroundImage = imageList1.Images[1];
+            SecurityButton.ForeColor = Color.White;
+
+            UpdateSecuritySettings(USecControlSetttingsCheckBox.Checked);
+        }
+
+        private void CommonInit(string sVersion)
+        {
+            m_sVersion = sVersion;
+            MyInit();
+        }
+
+        private void LocalizeControls()
+        {
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(Form1));
+            utilityClass.m_sNbDriveSupported = resources.GetString("NbDriveSupported");
+            utilityClass.m_sNbDriveNotSupported = resources.GetString("NbDriveNotSupported");
+            m_sProtectionEnabled = resources.GetString("ProtectionEnabled");
+            m_sProtectionDisabled = resources.GetString("ProtectionDisabled");
+            m_sAllDisksSSD = resources.GetString("AllDisksSSD");
+            m_sDisableButton = resources.GetString("DisableButton");
+            m_sEnableButton = resources.GetString("EnableButton");
+            m_sTrayVisible = resources.GetString("TrayVisible");
+            m_sTrayHidden = resources.GetString("TrayHidden");
+            m_sHideButton = resources.GetString("HideButton");
+            m_sShowButton = resources.GetString("ShowButton");
+            m_sSaveChangesText = resources.GetString("SaveChangesText");
+            m_sSaveChangesCaption = resources.GetString("SaveChangesCaption");
+        }
+
+        /// <summary>
+        /// Rebuilds one panel per disk in DiskPanelAll: the drive image for its state and its text.
+        /// Protection means nothing to a solid-state disk, so with every disk solid state the
+        /// drives show as uninitialized.
+        /// </summary>
+        private void UpdateDriveList(bool bEnabled, bool bAllDisksSSD)
+        {
+            DiskPanelAll.SuspendLayout();
+            for (int i = 0; i < DiskPanels.Length; i++)
+            {
+                if (null != DiskPanels[i])
+                {
+                    DiskPanels[i].Dispose();
+                    DiskPanels[i] = null;
+                }
+                if (null == DiskInfo[i])
+                {
+                    continue;
+                }
+                PictureBox driveImage = new PictureBox();
+                driveImage.Size = new Size(32, 32);
+                if (!DiskInfo[i].bSupported || bAllDisksSSD)
+                    driveImage.Image = m_img_hd_Uninitialized_32x32;
+                else
+                    driveImage.Image = bEnabled ? m_img_hd_Enabled_32x32 : m_img_hd_Disabled_32x32;
+
+                Label driveText = new Label();
+                driveText.AutoSize = true;
+                driveText.Anchor = AnchorStyles.Left;
+                driveText.Text = string.Format(DiskInfo[i].bSupported ? utilityClass.m_sNbDriveSupported : utilityClass.m_sNbDriveNotSupported, DiskInfo[i].dwDiskNum);
+
+                DiskPanels[i] = new FlowLayoutPanel();
+                DiskPanels[i].AutoSize = true;
+                DiskPanels[i].Controls.Add(driveImage);
+                DiskPanels[i].Controls.Add(driveText);
+                DiskPanelAll.Controls.Add(DiskPanels[i]);
+            }
+            DiskPanelAll.ResumeLayout();
+        }
+
+        private void UpdateDisableEnableStatus(bool bEnabled, bool bAllDisksSSD)
+        {
+            if (bAllDisksSSD)
+                ProtectionStatusLabel.Text = m_sAllDisksSSD;
+            else
+                ProtectionStatusLabel.Text = bEnabled ? m_sProtectionEnabled : m_sProtectionDisabled;
+            DisableEnableButton.Text = bEnabled ? m_sDisableButton : m_sEnableButton;
+        }
+
+        /// <summary>
+        /// Shows whether the tray applet is visible. With bApply the applet is also started or
+        /// stopped to match.
+        /// </summary>
+        private void UpdateHiddenVisibleStatus(bool bApply)
+        {
+            bool bVisible = utilityClass.m_IsSystrayVisible;
+            SysTrayStatusLabel.Text = bVisible ? m_sTrayVisible : m_sTrayHidden;
+            HideShowButton.Text = bVisible ? m_sHideButton : m_sShowButton;
+
+            if (bApply && bVisible != IsTrayAppRunning())
+            {
+                if (bVisible)
+                {
+                    Process.Start(utilityClass.trayAppletExe).Dispose();
+                }
+                else
+                {
+                    foreach (Process trayApp in Process.GetProcessesByName(utilityClass.trayAppletProcess))
+                    {
+                        trayApp.Kill();
+                        trayApp.Dispose();
+                    }
+                }
+            }
+        }
+
+        private bool IsTrayAppRunning()
+        {
+            return 0 < Process.GetProcessesByName(utilityClass.trayAppletProcess).Length;
+        }
+
+        /// <summary>
+        /// Asks about the unsaved changes: true to undo them and stay open, false to close.
+        /// </summary>
+        private bool SaveChangesMsgBox()
+        {
+            return DialogResult.Yes == MessageBox.Show(this, m_sSaveChangesText, m_sSaveChangesCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+        }
 
         /// <summary>
         /// UpdateSecuritySettings

@@ -1,6 +1,8 @@
 namespace HPCplApp
 {
 	using System;
+	using System.IO;
+	using System.Security.Principal;
 	using System.Windows.Forms;
 	using Microsoft.Win32;	// for accessing the Windows Registry
 
@@ -32,6 +34,127 @@ namespace HPCplApp
 		public int m_bDrivesSupported;
 
 		public int m_TrayAppletEnabled;
+
+		public HpCplAppUtil ()
+		{
+			this.settingsRegKey = "Software\\MellaDor\\IXVEVO 3D DriveGuard";
+			this.settingsCanChangeRegKey = "SettingsCanChange";
+			this.accelerometerRunRegKey = "Software\\Microsoft\\Windows\\CurrentVersion\\Run";
+			this.accelerometerRegKey = "SYSTEM\\CurrentControlSet\\Services\\Accelerometer";
+			this.trayAppletFilename = "DGTrayApp.exe";
+			this.trayAppletProcess = "DGTrayApp";
+			this.programFilesFolder = Environment.GetEnvironmentVariable("ProgramFiles");
+			this.HP3DDGfolder = Path.Combine(this.programFilesFolder, "MellaDor", "IXVEVO 3D DriveGuard");
+			this.trayAppletExe = Path.Combine(this.HP3DDGfolder, this.trayAppletFilename);
+			this.m_SettingsCanChange = this.GetSettingsCanChange();
+		}
+
+		/// <summary>
+		/// Non-zero when this process runs elevated: under UAC only an elevated token holds the
+		/// Administrators role.
+		/// </summary>
+		public static int IsProcessElevated ()
+		{
+			return IsAdmin() ? 1 : 0;
+		}
+
+		public static bool IsAdmin ()
+		{
+			return new WindowsPrincipal(WindowsIdentity.GetCurrent()).IsInRole(WindowsBuiltInRole.Administrator);
+		}
+
+		/// <summary>
+		/// Opens the driver and fills one DiskDisplayInfo per disk it reports, at most diskInfo's
+		/// length. Safe mode is read even when the driver cannot be opened.
+		/// </summary>
+		public unsafe DRIVER_ATTACH_STATE AttachToDriver (IntPtr hModule, ref DiskDisplayInfo[] diskInfo, ref bool bInSafeMode, ref bool bAllDisksSSD)
+		{
+			this.hInst = (HINSTANCE__*)hModule.ToPointer();
+			bInSafeMode = BootMode.Normal != SystemInformation.BootMode;
+			AccelerometerDriver driver = AccelerometerDriver.Open();
+			if (null == driver)
+			{
+				return DRIVER_ATTACH_STATE.NO_DRIVER;
+			}
+			int count = Math.Min(driver.Disks.Count, diskInfo.Length);
+			this.m_bDrivesSupported = 0;
+			bAllDisksSSD = 0 < count;
+			for (int i = 0; i < count; i++)
+			{
+				diskInfo[i] = driver.Disks[i];
+				if (diskInfo[i].bSupported)
+				{
+					this.m_bDrivesSupported = 1;
+				}
+				if (!diskInfo[i].bSolidState)
+				{
+					bAllDisksSSD = false;
+				}
+			}
+			this.m_ProtectionEnabled = driver.ProtectionEnabled;
+			return DRIVER_ATTACH_STATE.ATTACH;
+		}
+
+		public bool EnableDriveGuard ()
+		{
+			AccelerometerDriver driver = AccelerometerDriver.Open();
+			if (null == driver)
+			{
+				return false;
+			}
+			driver.SetProtection(true);
+			return true;
+		}
+
+		public bool DisableDriveGuard ()
+		{
+			AccelerometerDriver driver = AccelerometerDriver.Open();
+			if (null == driver)
+			{
+				return false;
+			}
+			driver.SetProtection(false);
+			return true;
+		}
+
+		/// <summary>
+		/// The tray applet runs on startup when its value stands under the Run key.
+		/// </summary>
+		public bool GetRunsOnStartup ()
+		{
+			using (RegistryKey key = Registry.LocalMachine.OpenSubKey(this.accelerometerRunRegKey, false))
+			{
+				this.bRunsOnStartup = null != key && null != key.GetValue(this.trayAppletProcess);
+			}
+			return this.bRunsOnStartup;
+		}
+
+		/// <summary>
+		/// Writes the applet's path under the Run key, or deletes it; a failure is reported as false.
+		/// </summary>
+		public bool SaveRunsOnStartup (bool bRuns)
+		{
+			try
+			{
+				using (RegistryKey key = Registry.LocalMachine.CreateSubKey(this.accelerometerRunRegKey))
+				{
+					if (bRuns)
+					{
+						key.SetValue(this.trayAppletProcess, "\"" + this.trayAppletExe + "\"");
+					}
+					else
+					{
+						key.DeleteValue(this.trayAppletProcess, false);
+					}
+				}
+				this.bRunsOnStartup = bRuns;
+				return true;
+			}
+			catch (Exception)
+			{
+				return false;
+			}
+		}
 
 		// returns true if the IXVEVO 3D DriveGuard protection settings are allowing
         // us to modify our protection levels...
