@@ -44,8 +44,8 @@ namespace HPCplApp
         private bool m_USecControlSetttingsStartState = false; // false = admin only, true = all users
 
         /// <summary>
-        /// Protection state at load. SaveChanges picks enable or disable and the stored
-        /// FreeFallProtectionMode from it.
+        /// Protection state last applied: set at load and by SaveChanges, which picks enable or
+        /// disable and the stored FreeFallProtectionMode from it.
         /// </summary>
         private bool m_bIsDriveGuardEnabled = false;
 
@@ -1652,6 +1652,7 @@ namespace HPCplApp
                         utilityClass.m_IsSystrayVisible = bStartState;
                         UpdateHiddenVisibleStatus(false);
                     }
+                    DisableApplyButton(false);
                 }
                 else
                 {
@@ -1762,8 +1763,9 @@ namespace HPCplApp
 	        UpdateDisableEnableStatus(utilityClass.m_ProtectionEnabled, m_bAllDisksSSD);
 	        UpdateDriveList(utilityClass.m_ProtectionEnabled, m_bAllDisksSSD);
 
-            // Enable or disable is chosen from m_bIsDriveGuardEnabled. The same value is written
-            // to FreeFallProtectionMode below.
+            // The shown state is the one applied: enable or disable is chosen from it, and the same
+            // value is written to FreeFallProtectionMode below.
+            m_bIsDriveGuardEnabled = utilityClass.m_ProtectionEnabled;
             if (true == m_bIsDriveGuardEnabled)
             {
                 utilityClass.EnableDriveGuard();

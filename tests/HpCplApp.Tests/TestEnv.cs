@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using HPCplApp;
+using Microsoft.Win32;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -16,6 +17,7 @@ namespace HpCplApp.Tests
     {
         public static readonly string Folder = Path.Combine(Path.GetTempPath(), "HpCplAppTests-" + Guid.NewGuid().ToString("N"));
         public static readonly string DriverState = Path.Combine(Folder, "driver-state.txt");
+        public const string SettingsKey = "Software\\MellaDor\\IXVEVO 3D DriveGuard";
 
         static TestEnv()
         {
@@ -28,6 +30,53 @@ namespace HpCplApp.Tests
         public static void Driver(params string[] lines)
         {
             File.WriteAllLines(DriverState, lines);
+        }
+
+        /// <summary>
+        /// Writes the settings key anew: AllowFreeFallProtectionEdits and SettingsCanChange.
+        /// </summary>
+        public static void Policy(bool bAllowEdits, int settingsCanChange)
+        {
+            Registry.LocalMachine.DeleteSubKeyTree(SettingsKey, false);
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(SettingsKey))
+            {
+                key.SetValue("AllowFreeFallProtectionEdits", bAllowEdits.ToString());
+                key.SetValue("SettingsCanChange", settingsCanChange, RegistryValueKind.DWord);
+            }
+        }
+
+        public static object Setting(string name)
+        {
+            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(SettingsKey))
+            {
+                return key.GetValue(name);
+            }
+        }
+
+        /// <summary>
+        /// Answers the next modal dialog once it shows; inspect sees it first.
+        /// </summary>
+        public static void AnswerDialog(DialogResult answer, Action<Form> inspect = null)
+        {
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                foreach (Form dialog in Application.OpenForms)
+                {
+                    if (dialog.Modal)
+                    {
+                        timer.Dispose();
+                        if (null != inspect)
+                        {
+                            inspect(dialog);
+                        }
+                        dialog.DialogResult = answer;
+                        return;
+                    }
+                }
+            };
+            timer.Start();
         }
 
         /// <summary>
