@@ -377,10 +377,10 @@ namespace HPCplApp
             m_strAllowFreeFallProtectionEdits = "AllowFreeFallProtectionEdits";
             m_strFreeFallProtectionMode = "FreeFallProtectionMode";
             // These defaults hold when the key or value is absent: edits are not allowed, and
-            // protection mode is on. GetRegistryValue leaves the ref argument untouched in that
-            // case.
+            // protection mode is the driver's, so the background refresh adopts nothing.
+            // GetRegistryValue leaves the ref argument untouched in that case.
             m_bAllowFreeFallProtectionEditsRegValue = false;
-            m_bAFreeFallProtectionModeRegValue = true;
+            m_bAFreeFallProtectionModeRegValue = m_bIsDriveGuardEnabled;
 
             GetRegistryValue(m_strFixedKeyPath, m_strAllowFreeFallProtectionEdits, ref m_bAllowFreeFallProtectionEditsRegValue);
             GetRegistryValue(m_strFixedKeyPath, m_strFreeFallProtectionMode, ref m_bAFreeFallProtectionModeRegValue);
@@ -448,12 +448,14 @@ namespace HPCplApp
             Boolean bValue = m_bAFreeFallProtectionModeRegValue;
             
             // The stored mode is pushed into the UI only when it differs from the protection state
-            // read at startup. An equal value leaves the current, possibly edited, state alone.
+            // last applied or adopted, and then becomes that state and the start state. An equal
+            // value leaves the current, possibly edited, state alone.
             if (m_bIsDriveGuardEnabled != bValue)
             {
                 ChangeDisableEnableStatus(bValue);
                 UpdateDisableEnableStatus(utilityClass.m_ProtectionEnabled, m_bAllDisksSSD);
                 UpdateDriveList(utilityClass.m_ProtectionEnabled, m_bAllDisksSSD);
+                m_bIsDriveGuardEnabled = bValue;
                 m_DisableEnableButtonStartState = m_bIsDriveGuardEnabled;
             }
             // The worker is started again from its own completion event, so this handler runs
@@ -1808,6 +1810,22 @@ namespace HPCplApp
         {
             m_sVersion = sVersion;
             MyInit();
+
+            m_BackgroundWorker1 = new BackgroundWorker();
+            m_BackgroundWorker1.DoWork += new DoWorkEventHandler(backgroundWorker1_DoWork);
+            m_BackgroundWorker1.RunWorkerCompleted += new RunWorkerCompletedEventHandler(backgroundWorker1_RunWorkerCompleted);
+            m_BackgroundWorker1.RunWorkerAsync();
+        }
+
+        /// <summary>
+        /// Reads the registry policy again after a short wait; backgroundWorker1_RunWorkerCompleted
+        /// shows it and starts the next pass.
+        /// </summary>
+        private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
+        {
+            System.Threading.Thread.Sleep(1000);
+            GetRegistryValue(m_strFixedKeyPath, m_strAllowFreeFallProtectionEdits, ref m_bAllowFreeFallProtectionEditsRegValue);
+            GetRegistryValue(m_strFixedKeyPath, m_strFreeFallProtectionMode, ref m_bAFreeFallProtectionModeRegValue);
         }
 
         private void LocalizeControls()

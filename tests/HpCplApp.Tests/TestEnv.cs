@@ -45,6 +45,14 @@ namespace HpCplApp.Tests
             }
         }
 
+        public static void SetSetting(string name, string value)
+        {
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(SettingsKey))
+            {
+                key.SetValue(name, value);
+            }
+        }
+
         public static object Setting(string name)
         {
             using (RegistryKey key = Registry.LocalMachine.OpenSubKey(SettingsKey))
@@ -88,6 +96,20 @@ namespace HpCplApp.Tests
             form.Show();
             Application.DoEvents();
             return form;
+        }
+
+        /// <summary>
+        /// Lets the window's events run until done holds, for at most five seconds.
+        /// </summary>
+        public static bool Within(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(5);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+            return done();
         }
 
         public static T Find<T>(Form form, string name) where T : Control
