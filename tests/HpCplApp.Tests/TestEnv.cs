@@ -17,13 +17,14 @@ namespace HpCplApp.Tests
     {
         public static readonly string Folder = Path.Combine(Path.GetTempPath(), "HpCplAppTests-" + Guid.NewGuid().ToString("N"));
         public static readonly string DriverState = Path.Combine(Folder, "driver-state.txt");
+        public static readonly string ProgramFiles = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ProgramFiles");
         public const string SettingsKey = "Software\\MellaDor\\IXVEVO 3D DriveGuard";
 
         static TestEnv()
         {
             Directory.CreateDirectory(Folder);
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Folder, "registry"));
-            Environment.SetEnvironmentVariable("ProgramFiles", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ProgramFiles"));
+            Environment.SetEnvironmentVariable("ProgramFiles", ProgramFiles);
             Environment.SetEnvironmentVariable("ACCELEROMETER_STATE", DriverState);
         }
 

@@ -10,7 +10,7 @@ namespace HpCplApp.Tests
 {
     public class TrayAppletTests
     {
-        private static readonly string Applet = Path.Combine(Environment.GetEnvironmentVariable("ProgramFiles"), "MellaDor", "IXVEVO 3D DriveGuard", "DGTrayApp.exe");
+        private static readonly string Applet = Path.Combine(TestEnv.ProgramFiles, "MellaDor", "IXVEVO 3D DriveGuard", "DGTrayApp.exe");
 
         private static object RunValue()
         {
