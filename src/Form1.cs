@@ -364,6 +364,7 @@ namespace HPCplApp
             m_bIsDriveGuardEnabled = m_DisableEnableButtonStartState;
             m_HideShowButtonStartState = utilityClass.m_IsSystrayVisible;
             UpdateHiddenVisibleStatus(false);
+            USecControlSetttingsCheckBox.Checked = m_USecControlSetttingsStartState = utilityClass.m_SettingsCanChange;
             HideShowSecurityButton();
 
             if (utilityClass.ProtectionButtonState())
