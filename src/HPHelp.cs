@@ -2,6 +2,7 @@ namespace HPCplApp
 {
 	using System;
 	using System.Collections.Specialized;
+	using System.Globalization;
 	using System.Windows.Forms;
 	using Microsoft.Win32;
 
@@ -21,6 +22,16 @@ namespace HPCplApp
 		/// Static, so every HPHelp instance shares one hidden parent window.
 		/// </summary>
 		private static Form m_HelpParent = null;
+
+		/// <summary>
+		/// The help file is the ProgramFiles folder's, in the language of the user interface.
+		/// </summary>
+		public HPHelp ()
+		{
+			this.scLanguages = new StringCollection();
+			this.InitLanguageCollection();
+			this.m_sHelpFile = Environment.GetEnvironmentVariable("ProgramFiles") + HPHelp.TARGETDIR + "\\" + HPHelp.HELP_FILE_NAME + this.ResolveHelpLanguage(CultureInfo.CurrentUICulture.LCID) + HPHelp.HELP_FILE_EXT;
+		}
 
 		public string HelpFile ()
 		{
