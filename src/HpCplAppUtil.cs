@@ -97,23 +97,25 @@ namespace HPCplApp
 
 		public bool EnableDriveGuard ()
 		{
-			AccelerometerDriver driver = AccelerometerDriver.Open();
-			if (null == driver)
-			{
-				return false;
-			}
-			driver.SetProtection(true);
-			return true;
+			return this.SetDriveGuard(true);
 		}
 
 		public bool DisableDriveGuard ()
+		{
+			return this.SetDriveGuard(false);
+		}
+
+		/// <summary>
+		/// Turns the driver's protection on or off; false when the driver cannot be opened.
+		/// </summary>
+		private bool SetDriveGuard (bool bEnabled)
 		{
 			AccelerometerDriver driver = AccelerometerDriver.Open();
 			if (null == driver)
 			{
 				return false;
 			}
-			driver.SetProtection(false);
+			driver.SetProtection(bEnabled);
 			return true;
 		}
 

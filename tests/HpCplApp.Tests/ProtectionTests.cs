@@ -53,5 +53,23 @@ namespace HpCplApp.Tests
                 Assert.Equal("protection on", File.ReadAllLines(TestEnv.DriverState)[0]);
             }
         }
+
+        [Fact]
+        public void CancelAnsweredNoAndOkWithoutAChangeCloseWritingNothing()
+        {
+            TestEnv.Driver("protection on", "disk 0 supported");
+            TestEnv.Policy(true, 1);
+            Form1 form = TestEnv.Start();
+            TestEnv.Find<Button>(form, "DisableEnableButton").PerformClick();
+            TestEnv.AnswerDialog(DialogResult.No);
+            TestEnv.Find<Button>(form, "CancelButton").PerformClick();
+            Assert.True(form.IsDisposed);
+
+            form = TestEnv.Start();
+            TestEnv.Find<Button>(form, "OKButton").PerformClick();
+            Assert.True(form.IsDisposed);
+            Assert.Equal("protection on", File.ReadAllLines(TestEnv.DriverState)[0]);
+            Assert.Null(TestEnv.Setting("FreeFallProtectionMode"));
+        }
     }
 }
