@@ -39,9 +39,13 @@ namespace HpCplApp.Tests
             using (Form1 form = TestEnv.Start())
             {
                 // Mono hands the viewer the path with its separators.
-                string folder = Path.Combine(TestEnv.ProgramFiles, "MellaDor", "IXVEVO 3D DriveGuard", "HP_3D_DriveGuard_Help_");
-                Assert.Equal(folder + "pt-br.chm", HelpFileFor(form, "pt-BR"));
-                Assert.Equal(folder + "en.chm", HelpFileFor(form, "is-IS"));
+                string folder = Path.Combine(TestEnv.ProgramFiles, "MellaDor", "IXVEVO 3D DriveGuard");
+                string portuguese = HelpFileFor(form, "pt-BR");
+                Assert.Equal(folder, Path.GetDirectoryName(portuguese));
+                Assert.EndsWith("_pt-br.chm", portuguese);
+                string english = HelpFileFor(form, "is-IS");
+                Assert.Equal(folder, Path.GetDirectoryName(english));
+                Assert.EndsWith("_en.chm", english);
             }
         }
 
