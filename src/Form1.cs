@@ -1741,10 +1741,9 @@ namespace HPCplApp
         {
             HpCplApp.AboutBox aboutBoxDialog = new HpCplApp.AboutBox(m_sVersion);
 					
-            if ((DialogResult.OK == aboutBoxDialog.ShowDialog()) && (null != aboutBoxDialog))
-            {
-                aboutBoxDialog.Dispose();
-            }
+            // Disposed however the box was closed: a closed modal form is not disposed by itself.
+            aboutBoxDialog.ShowDialog();
+            aboutBoxDialog.Dispose();
         }
 
         /// <summary>
@@ -1792,6 +1791,7 @@ namespace HPCplApp
 		        HpCplApp.RebootBox rebootBox = new HpCplApp.RebootBox();
 					
                 rebootBox.ShowDialog();
+                rebootBox.Dispose();
             }
 	        //--
 	    }

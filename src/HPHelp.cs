@@ -250,7 +250,8 @@ namespace HPCplApp
 		}
 
 		/// <summary>
-		/// Every branch ends with a new Form, so each Show gets a fresh parent. Hiding it, removing
+		/// Every branch ends with a new Form, so each Show gets a fresh parent; a previous one that is
+		/// still alive is disposed first, so its window is released. Hiding it, removing
 		/// it from the taskbar and making it a tool window keep it out of view and out of Alt+Tab.
 		/// </summary>
 		private void CreateHelpParent()
@@ -266,6 +267,7 @@ namespace HPCplApp
 			}
 			else
 			{
+				HPHelp.m_HelpParent.Dispose();
 				HPHelp.m_HelpParent = null;
 				HPHelp.m_HelpParent = new Form();
 			}

@@ -171,9 +171,8 @@ namespace HPCplApp
 			try
 			{
 				// A missing value makes GetValue return null, so ToString throws and the empty
-				// catch yields false.
+				// catch yields false. The finally closes the key on every path.
 				string sValue = key.GetValue(this.settingsCanChangeRegKey).ToString();
-				key.Close();
 				// Accepts the DWORD 1 that SaveSettingsCanChange writes, any text containing the
 				// digit 1 (so "10" also passes), or "true" in any letter case.
 				if (sValue.Trim().Contains("1"))
@@ -187,6 +186,10 @@ namespace HPCplApp
 			}
 			catch (Exception)
 			{
+			}
+			finally
+			{
+				key.Close();
 			}
 			return false;
 		}
