@@ -8,15 +8,14 @@ namespace HPCplApp
 		/// </summary>
 		public DiskDisplayInfo (ref DiskDisplayInfo that)
 		{
-			DiskDisplayInfo that2 = that;
-			if (this != that2)
+			if (this != that)
 			{
-				if (null != that2)
+				if (null != that)
 				{
-					this.dwDiskNum = that2.dwDiskNum;
-					this.bSupported = that2.bSupported;
-					this.bSolidState = that2.bSolidState;
-					this.bMultiBay = that2.bMultiBay;
+					this.dwDiskNum = that.dwDiskNum;
+					this.bSupported = that.bSupported;
+					this.bSolidState = that.bSolidState;
+					this.bMultiBay = that.bMultiBay;
 				}
 				else
 				{

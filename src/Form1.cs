@@ -1271,9 +1271,7 @@ namespace HPCplApp
 
             // Inverts the current protection flag. The change stays in memory until OK or Apply
             // calls SaveChanges.
-            Byte bData = (Byte)((utilityClass.m_ProtectionEnabled) ? 0 : 1);
-
-            ChangeDisableEnableStatus(((Byte)bData == 0)?false:true);
+            ChangeDisableEnableStatus(!utilityClass.m_ProtectionEnabled);
             UpdateDisableEnableStatus(utilityClass.m_ProtectionEnabled, m_bAllDisksSSD);
 
             if (true == AnyChangesInUI())
@@ -1632,27 +1630,22 @@ namespace HPCplApp
                 // User Selected Cancel - Aborting
                 if (true == SaveChangesMsgBox())
                 {
-                    Boolean bStartState;
-
                     // Canceling
                     if (m_DisableEnableButtonStartState != utilityClass.m_ProtectionEnabled)
                     {
-                        bStartState = m_DisableEnableButtonStartState;
-                        utilityClass.m_ProtectionEnabled = bStartState;
+                        utilityClass.m_ProtectionEnabled = m_DisableEnableButtonStartState;
                         UpdateDisableEnableStatus(utilityClass.m_ProtectionEnabled, m_bAllDisksSSD);
                     }
 
                     if (m_USecControlSetttingsStartState != USecControlSetttingsCheckBox.Checked)
                     {
-                        bStartState = m_USecControlSetttingsStartState;
-                        USecControlSetttingsCheckBox.Checked = bStartState;
+                        USecControlSetttingsCheckBox.Checked = m_USecControlSetttingsStartState;
                         HideShowSecurityButton();
                     }
 
                     if (m_HideShowButtonStartState != utilityClass.m_IsSystrayVisible)
                     {
-                        bStartState = m_HideShowButtonStartState;
-                        utilityClass.m_IsSystrayVisible = bStartState;
+                        utilityClass.m_IsSystrayVisible = m_HideShowButtonStartState;
                         UpdateHiddenVisibleStatus(false);
                     }
                     DisableApplyButton(false);
@@ -1777,11 +1770,10 @@ namespace HPCplApp
                 utilityClass.DisableDriveGuard();
             }
 
-            Boolean bValue = m_bIsDriveGuardEnabled;
             // The cached field is updated with the written value, so the worker completion handler
             // compares against what was saved.
-            m_bAFreeFallProtectionModeRegValue = bValue;
-            SetRegistryValue(m_strFixedKeyPath, m_strFreeFallProtectionMode, bValue);
+            m_bAFreeFallProtectionModeRegValue = m_bIsDriveGuardEnabled;
+            SetRegistryValue(m_strFixedKeyPath, m_strFreeFallProtectionMode, m_bIsDriveGuardEnabled);
 
 	        //-- Run Reboot Dialog == SecurityChanges
 	        if (m_USecControlSetttingsStartState != USecControlSetttingsCheckBox.Checked)

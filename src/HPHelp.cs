@@ -225,8 +225,6 @@ namespace HPCplApp
 		public int Show (Control ctlParent)
 		{
 			int result = 0;
-			Exception innerException = null;
-			result = 0;
 			this.CreateHelpParent();
 			try
 			{
@@ -242,8 +240,7 @@ namespace HPCplApp
 			}
 			catch (Exception ex)
 			{
-				innerException = ex;
-				this.m_sErrorMsg = innerException.Message;
+				this.m_sErrorMsg = ex.Message;
 				result = 1;
 			}
 			return result;
@@ -262,13 +259,11 @@ namespace HPCplApp
 			}
 			else if (HPHelp.m_HelpParent.IsDisposed)
 			{
-				HPHelp.m_HelpParent = null;
 				HPHelp.m_HelpParent = new Form();
 			}
 			else
 			{
 				HPHelp.m_HelpParent.Dispose();
-				HPHelp.m_HelpParent = null;
 				HPHelp.m_HelpParent = new Form();
 			}
 			if (null != HPHelp.m_HelpParent)
