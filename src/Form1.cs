@@ -56,7 +56,7 @@ namespace HPCplApp
         private HpCplAppUtil utilityClass;
         private Label CautionLabel;
         private bool m_bAllowFreeFallProtectionEditsRegValue;
-        private bool m_bAFreeFallProtectionModeRegValue;
+        private bool m_bFreeFallProtectionModeRegValue;
         private string m_strFixedKeyPath;
         private string m_strAllowFreeFallProtectionEdits;
         private string m_strFreeFallProtectionMode;
@@ -176,7 +176,7 @@ namespace HPCplApp
         /// <summary>
         /// GetRegistryValue
         /// </summary>
-        private bool GetRegistryValue(string Rootkey, string SubKey, ref bool bValue)
+        private bool GetRegistryValue(string KeyPath, string ValueName, ref bool bValue)
         {
             // Reads a value under HKEY_LOCAL_MACHINE, with the key opened read-only. The value is
             // stored as text, so "True" or "False" in any case parses. A missing key or value
@@ -189,11 +189,11 @@ namespace HPCplApp
 
             try
             {
-                rk = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(Rootkey, false);
+                rk = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(KeyPath, false);
 
                 if (null != rk)
                 {
-                    objResult = rk.GetValue(SubKey);
+                    objResult = rk.GetValue(ValueName);
 
                     if (objResult != null)
                     {
@@ -220,7 +220,7 @@ namespace HPCplApp
             return bSuccess;
         }
 
-        private void SetRegistryValue(string Rootkey, string SubKey, bool bValue)
+        private void SetRegistryValue(string KeyPath, string ValueName, bool bValue)
         {
             // Writes under HKEY_LOCAL_MACHINE, which needs write access to the key. If the key is
             // absent or cannot be opened for writing, nothing is written and no error is reported.
@@ -230,11 +230,11 @@ namespace HPCplApp
 
             try
             {
-                rk = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(Rootkey, true);
+                rk = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(KeyPath, true);
 
                 if (null != rk)
                 {
-                        rk.SetValue(SubKey, bValue.ToString(), RegistryValueKind.String);
+                        rk.SetValue(ValueName, bValue.ToString(), RegistryValueKind.String);
                 }
             }
             catch (Exception)
@@ -345,12 +345,12 @@ namespace HPCplApp
 	        }
 
             // attach to util driver
-            IntPtr HPDrvHndl = GetModuleHandleW(null);
+            IntPtr hModule = GetModuleHandleW(null);
             Boolean bInSafeMode = false;
             m_bAllDisksSSD = false;
             // The drive list is updated only when the attach result is ATTACH. The status update
             // below runs either way, using whatever the protection state and SSD flag hold.
-            if (DRIVER_ATTACH_STATE.ATTACH == utilityClass.AttachToDriver(HPDrvHndl, ref DiskInfo, ref bInSafeMode, ref m_bAllDisksSSD))
+            if (DRIVER_ATTACH_STATE.ATTACH == utilityClass.AttachToDriver(hModule, ref DiskInfo, ref bInSafeMode, ref m_bAllDisksSSD))
             {
                 UpdateDriveList(utilityClass.m_ProtectionEnabled, m_bAllDisksSSD);
             }
@@ -381,10 +381,10 @@ namespace HPCplApp
             // protection mode is the driver's, so the background refresh adopts nothing.
             // GetRegistryValue leaves the ref argument untouched in that case.
             m_bAllowFreeFallProtectionEditsRegValue = false;
-            m_bAFreeFallProtectionModeRegValue = m_bIsDriveGuardEnabled;
+            m_bFreeFallProtectionModeRegValue = m_bIsDriveGuardEnabled;
 
             GetRegistryValue(m_strFixedKeyPath, m_strAllowFreeFallProtectionEdits, ref m_bAllowFreeFallProtectionEditsRegValue);
-            GetRegistryValue(m_strFixedKeyPath, m_strFreeFallProtectionMode, ref m_bAFreeFallProtectionModeRegValue);
+            GetRegistryValue(m_strFixedKeyPath, m_strFreeFallProtectionMode, ref m_bFreeFallProtectionModeRegValue);
 
             if (false == m_bAllowFreeFallProtectionEditsRegValue)
             {
@@ -446,7 +446,7 @@ namespace HPCplApp
             //--
 
             //--Update UI with the Drive List from registry
-            Boolean bValue = m_bAFreeFallProtectionModeRegValue;
+            Boolean bValue = m_bFreeFallProtectionModeRegValue;
             
             // The stored mode is pushed into the UI only when it differs from the protection state
             // last applied or adopted, and then becomes that state and the start state. An equal
@@ -1772,7 +1772,7 @@ namespace HPCplApp
 
             // The cached field is updated with the written value, so the worker completion handler
             // compares against what was saved.
-            m_bAFreeFallProtectionModeRegValue = m_bIsDriveGuardEnabled;
+            m_bFreeFallProtectionModeRegValue = m_bIsDriveGuardEnabled;
             SetRegistryValue(m_strFixedKeyPath, m_strFreeFallProtectionMode, m_bIsDriveGuardEnabled);
 
 	        //-- Run Reboot Dialog == SecurityChanges
@@ -1818,7 +1818,7 @@ namespace HPCplApp
         {
             System.Threading.Thread.Sleep(1000);
             GetRegistryValue(m_strFixedKeyPath, m_strAllowFreeFallProtectionEdits, ref m_bAllowFreeFallProtectionEditsRegValue);
-            GetRegistryValue(m_strFixedKeyPath, m_strFreeFallProtectionMode, ref m_bAFreeFallProtectionModeRegValue);
+            GetRegistryValue(m_strFixedKeyPath, m_strFreeFallProtectionMode, ref m_bFreeFallProtectionModeRegValue);
         }
 
         private void LocalizeControls()
